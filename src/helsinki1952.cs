@@ -92,11 +92,9 @@ namespace helsinki1952
         public void Feladat06()
         {
             Console.WriteLine("6. feladat:");
-            // Medals are places 1–3, so this checks helyezes < 4; the sport is matched as a
-            // substring of versenyszam, not sportag, so an event whose name contains neither word
-            // is never counted.
-            var v1 = lista.Where(x => x.helyezes < 4 && x.versenyszam.Contains("úszás")).Count();
-            var v2 = lista.Where(x => x.helyezes < 4 && x.versenyszam.Contains("torna")).Count();
+            // Medals are places 1–3, so this checks helyezes < 4; the sport is matched in sportag.
+            var v1 = lista.Where(x => x.helyezes < 4 && x.sportag.Contains("úszás")).Count();
+            var v2 = lista.Where(x => x.helyezes < 4 && x.sportag.Contains("torna")).Count();
             if(v1 > v2)
             {
                 Console.WriteLine("Úszás sportágban szereztek több érmet");

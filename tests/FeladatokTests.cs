@@ -63,6 +63,15 @@ namespace helsinki1952.Tests
             Assert.Contains("Olimpiai pontok száma: 57", Futtat(f => f.Feladat05(), sorok));
         }
 
+        [Theory]
+        [InlineData("Úszás sportágban szereztek több érmet", "1 4 úszás 4x100m_gyorsúszás_váltó", "2 1 úszás 400m_gyors", "3 8 torna csapat")]
+        [InlineData("Torna sportágban szereztek több érmet", "1 4 úszás 4x100m_gyorsúszás_váltó", "2 1 torna talaj", "3 8 torna csapat", "6 1 úszás 200m_mellúszás")]
+        [InlineData("Egyenlő volt az érmék száma", "3 1 úszás 400m_gyors", "1 1 torna talaj", "4 8 torna csapat")]
+        public void Feladat06AzUszasEsATornaErmeitVetiOssze(string valasz, params string[] sorok)
+        {
+            Assert.Contains(valasz, Futtat(f => f.Feladat06(), sorok));
+        }
+
         [Fact]
         public void Feladat07APontokatHarmadikMezokentIrjaKi()
         {
