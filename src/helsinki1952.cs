@@ -117,36 +117,36 @@ namespace helsinki1952
             {
                 // Places outside 1–6 keep 0 points; the scale matches Feladat05 (for example place
                 // 3 gives 4 points).
-                int hovahelyezve = 0;
+                int pont = 0;
                 if (item.helyezes == 1) 
                 {
-                    hovahelyezve = 7;
+                    pont = 7;
                 }
                 else if (item.helyezes == 2)
                 {
-                    hovahelyezve = 5;
+                    pont = 5;
                 }
                 else if (item.helyezes == 3)
                 {
-                    hovahelyezve = 4;
+                    pont = 4;
                 }
                 else if (item.helyezes == 4)
                 {
-                    hovahelyezve = 3;
+                    pont = 3;
                 }
                 else if (item.helyezes == 5)
                 {
-                    hovahelyezve = 2;
+                    pont = 2;
                 }
 
                 else if (item.helyezes == 6)
                 {
-                    hovahelyezve = 1;
+                    pont = 1;
                 }
                 // Output columns are place, athletes, points, sport, event, so points are inserted
                 // as the third field. Only the sport name "kajakkenu" is rewritten, to
                 // "kajak-kenu".
-                sw.WriteLine(item.helyezes + " " + item.sportoloksz + " " + hovahelyezve + " " + (item.sportag == "kajakkenu" ? "kajak-kenu" : item.sportag) + " " + item.versenyszam);
+                sw.WriteLine(item.helyezes + " " + item.sportoloksz + " " + pont + " " + (item.sportag == "kajakkenu" ? "kajak-kenu" : item.sportag) + " " + item.versenyszam);
             }
             sw.Close();
         }
