@@ -57,8 +57,7 @@ namespace helsinki1952
             Console.WriteLine("3. feladat:");
             // Point-scoring places are 1–6, so any helyezes below 7 counts, including zero or
             // negative values if the file has them.
-            var valtozo = lista.Where(x => x.helyezes < 7).Count();
-            Console.WriteLine("Pontszerző helyezések száma: " + valtozo);
+            Console.WriteLine("Pontszerző helyezések száma: " + lista.Where(x => x.helyezes < 7).Count());
         }
 
         public void Feladat04()
