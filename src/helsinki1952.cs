@@ -63,14 +63,14 @@ namespace helsinki1952
         public void Feladat04()
         {
             Console.WriteLine("4. feladat:");
-            var v1 = lista.Where(x => x.helyezes == 1).Count();
-            var v2 = lista.Where(x => x.helyezes == 2).Count();
-            var v3 = lista.Where(x => x.helyezes == 3).Count();
-            var v4 = v1 + v3 + v2;
-            Console.WriteLine("Arany: " + v1);
-            Console.WriteLine("Ezüst: " + v2);
-            Console.WriteLine("Bronz: " + v3);
-            Console.WriteLine("Összesen: " + v4);
+            var arany = lista.Where(x => x.helyezes == 1).Count();
+            var ezust = lista.Where(x => x.helyezes == 2).Count();
+            var bronz = lista.Where(x => x.helyezes == 3).Count();
+            var osszesen = arany + bronz + ezust;
+            Console.WriteLine("Arany: " + arany);
+            Console.WriteLine("Ezüst: " + ezust);
+            Console.WriteLine("Bronz: " + bronz);
+            Console.WriteLine("Összesen: " + osszesen);
         }
 
         public void Feladat05()
@@ -84,21 +84,21 @@ namespace helsinki1952
             var v4 = lista.Where(x => x.helyezes == 4).Count()*3;
             var v5 = lista.Where(x => x.helyezes == 5).Count()*2;
             var v6 = lista.Where(x => x.helyezes == 6).Count();
-            var v7 = v1 + v2 + v3 + v4 + v5 + v6;
-            Console.WriteLine("Olimpiai pontok száma: " + v7);
+            var osszesen = v1 + v2 + v3 + v4 + v5 + v6;
+            Console.WriteLine("Olimpiai pontok száma: " + osszesen);
         }
 
         public void Feladat06()
         {
             Console.WriteLine("6. feladat:");
             // Medals are places 1–3, so this checks helyezes < 4; the sport is matched in sportag.
-            var v1 = lista.Where(x => x.helyezes < 4 && x.sportag.Contains("úszás")).Count();
-            var v2 = lista.Where(x => x.helyezes < 4 && x.sportag.Contains("torna")).Count();
-            if(v1 > v2)
+            var uszas = lista.Where(x => x.helyezes < 4 && x.sportag.Contains("úszás")).Count();
+            var torna = lista.Where(x => x.helyezes < 4 && x.sportag.Contains("torna")).Count();
+            if(uszas > torna)
             {
                 Console.WriteLine("Úszás sportágban szereztek több érmet");
             }
-            else if(v2 > v1)
+            else if(torna > uszas)
             {
                 Console.WriteLine("Torna sportágban szereztek több érmet");
             }
@@ -154,11 +154,11 @@ namespace helsinki1952
             Console.WriteLine("8.feladat:");
             // OrderBy is a stable sort, so when several events tie for the most athletes, Last()
             // returns the one that comes last in the file. An empty list makes Last() throw.
-            var v1 = lista.OrderBy(x => x.sportoloksz).ToList();
-            Console.WriteLine("Helyezés: " + v1.Last().helyezes);
-            Console.WriteLine("Sportág: " + v1.Last().sportag);
-            Console.WriteLine("Versenyszám: " + v1.Last().versenyszam);
-            Console.WriteLine("Sportolók száma: " + v1.Last().sportoloksz);
+            var rendezett = lista.OrderBy(x => x.sportoloksz).ToList();
+            Console.WriteLine("Helyezés: " + rendezett.Last().helyezes);
+            Console.WriteLine("Sportág: " + rendezett.Last().sportag);
+            Console.WriteLine("Versenyszám: " + rendezett.Last().versenyszam);
+            Console.WriteLine("Sportolók száma: " + rendezett.Last().sportoloksz);
 
         }
     }
